@@ -37,26 +37,8 @@ public static class Levels
 
     private static void BuildGame()
     {
-        GameController game = new GameObject("GameController").AddComponent<GameController>();
-        game.life = 3;
-        game.score = 0;
-        game.life1 = new GameObject("life1").AddComponent<Image>();
-        game.life2 = new GameObject("life2").AddComponent<Image>();
-        game.life3 = new GameObject("life3").AddComponent<Image>();
-        game.gameEnd = new GameObject("gameEnd").AddComponent<Image>();
-        game.smoke = new GameObject("smoke").AddComponent<Image>();
-        game.boss = new GameObject("boss").AddComponent<Image>();
-        game.replay = MakeButton("Replay", game, "ResetLevel").gameObject.AddComponent<Image>();
-        game.exit = MakeButton("Exit", game, "ResetGame").gameObject.AddComponent<Image>();
-        game.gameOver = new GameObject("gameOver").AddComponent<Text>();
-        game.scoreText = new GameObject("scoreText").AddComponent<Text>();
-
-        SpriteManager sprites = new GameObject("SpriteManager").AddComponent<SpriteManager>();
-        foreach (FieldInfo field in typeof(SpriteManager).GetFields())
-        {
-            if (field.FieldType == typeof(Sprite)) field.SetValue(sprites, new Sprite(field.Name));
-        }
-
+        GameController game = MakeGame();
+        SpriteManager sprites = MakeSprites();
         Dictionary<string, Transform> cells = new Dictionary<string, Transform>();
         foreach (string entry in map)
         {
@@ -98,25 +80,62 @@ public static class Levels
             }
         }
 
-        //Die drei Figuren starten auf r5, r6 und r7, unterwegs nach Westen, mit ihrem Beruf als erster Aktion
+        //Die drei Figuren starten auf r5, r6 und r7, unterwegs nach Westen
         for (int i = 0; i < 3; i++)
         {
-            GameObject actor = new GameObject(((Actor)i).ToString());
-            NavigationController navigation = actor.AddComponent<NavigationController>();
-            navigation.actor = (Actor)i;
-            navigation.action = (Action)(i + 1);
-            navigation.source = Cell(cells, 4 + i, 0);
-            navigation.target = Cell(cells, 3 + i, 0);
-            navigation.gameController = game;
-            navigation.spriteManager = sprites;
-            actor.transform.position = navigation.source.position;
-            actor.AddComponent<NavMeshAgent>();
-            actor.AddComponent<Collider>();
-            GameObject icon = new GameObject(actor.name + "Icon");
-            icon.transform.parent = actor.transform;
-            icon.AddComponent<SpriteRenderer>();
-            icon.AddComponent<ActionSpriteHandler>();
+            MakeActor((Actor)i, Cell(cells, 4 + i, 0), Cell(cells, 3 + i, 0), game, sprites);
         }
+    }
+
+    //Der GameController mit seinen Bildern und Texten; Replay und Exit sind Knöpfe
+    public static GameController MakeGame()
+    {
+        GameController game = new GameObject("GameController").AddComponent<GameController>();
+        game.life = 3;
+        game.score = 0;
+        game.life1 = new GameObject("life1").AddComponent<Image>();
+        game.life2 = new GameObject("life2").AddComponent<Image>();
+        game.life3 = new GameObject("life3").AddComponent<Image>();
+        game.gameEnd = new GameObject("gameEnd").AddComponent<Image>();
+        game.smoke = new GameObject("smoke").AddComponent<Image>();
+        game.boss = new GameObject("boss").AddComponent<Image>();
+        game.replay = MakeButton("Replay", game, "ResetLevel").gameObject.AddComponent<Image>();
+        game.exit = MakeButton("Exit", game, "ResetGame").gameObject.AddComponent<Image>();
+        game.gameOver = new GameObject("gameOver").AddComponent<Text>();
+        game.scoreText = new GameObject("scoreText").AddComponent<Text>();
+        return game;
+    }
+
+    //Ein leeres Platzhalter-Sprite für jedes Feld, nach dem Feld benannt
+    public static SpriteManager MakeSprites()
+    {
+        SpriteManager sprites = new GameObject("SpriteManager").AddComponent<SpriteManager>();
+        foreach (FieldInfo field in typeof(SpriteManager).GetFields())
+        {
+            if (field.FieldType == typeof(Sprite)) field.SetValue(sprites, new Sprite(field.Name));
+        }
+        return sprites;
+    }
+
+    //Eine Figur an der Quelle, unterwegs zum Ziel, mit ihrem Beruf als erster Aktion und dem Aktions-Sprite als Kind
+    public static NavigationController MakeActor(Actor actor, Transform source, Transform target, GameController game, SpriteManager sprites)
+    {
+        GameObject body = new GameObject(actor.ToString());
+        body.transform.position = source.position;
+        NavigationController navigation = body.AddComponent<NavigationController>();
+        navigation.actor = actor;
+        navigation.action = (Action)(actor + 1);
+        navigation.source = source;
+        navigation.target = target;
+        navigation.gameController = game;
+        navigation.spriteManager = sprites;
+        body.AddComponent<NavMeshAgent>();
+        body.AddComponent<Collider>();
+        GameObject icon = new GameObject(body.name + "Icon");
+        icon.transform.parent = body.transform;
+        icon.AddComponent<SpriteRenderer>();
+        icon.AddComponent<ActionSpriteHandler>();
+        return navigation;
     }
 
     private static Transform Cell(Dictionary<string, Transform> cells, int x, int y)

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+public class ExampleTests : LevelTest
+{
+    [Fact]
+    public void TurningTheFirstPieceBringsTheCoderToHisDesk()
+    {
+        Host.Load("Game");
+        GameController game = Engine.objects.Find(o => o.name == "GameController").GetComponent<GameController>();
+
+        Host.Execute("click r1");
+        Host.Execute("wait 6.5");
+
+        Assert.Equal("10%", game.scoreText.text);
+    }
+}
