@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Aktionsobjekte: passende Figur wartet und bekommt eine neue Aktion, falsche kostet ein Leben
 public class ActionObjectTests : LevelTest
 {
     private readonly SpriteManager sprites;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Das Spiel-Level des Beispiels, gespielt mit seinen eigenen Befehlen
 public class ExampleTests : LevelTest
 {
     [Fact]

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Punkte, Leben und Endbildschirm
 public class GameControllerTests : LevelTest
 {
     private readonly GameController game;

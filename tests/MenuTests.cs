@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Die Knöpfe der Menüs laden ihre Level
 public class MenuTests : LevelTest
 {
     [Theory]

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Figuren laufen zum Ziel und zeigen ihre Aktion
 public class NavigationTests : LevelTest
 {
     [Fact]

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+//Straßenstücke und Eckstücke drehen und leiten die Figuren
 public class RoadTests : LevelTest
 {
     private readonly SpriteManager sprites;

@@ -1,6 +1,7 @@
 //Steht für die Unity-Engine ein: Sprites, Collider und der NavMeshAgent
 namespace UnityEngine
 {
+    //Ein Bild, hier nur sein Name
     public class Sprite
     {
         public string name;
@@ -11,11 +12,13 @@ namespace UnityEngine
         }
     }
 
+    //Zeigt ein Sprite an
     public class SpriteRenderer : Component
     {
         public Sprite sprite;
     }
 
+    //Macht ein Objekt für Trigger und Klicks greifbar
     public class Collider : Component
     {
     }

@@ -51,11 +51,13 @@ namespace UnityEngine
         }
     }
 
+    //Spielzeit in Sekunden, vom Frame-Schritt weitergezählt
     public static class Time
     {
         public static float time { get; internal set; }
     }
 
+    //Level-Wechsel
     public static class Application
     {
         public static string loadedLevelName { get; private set; }
@@ -68,11 +70,13 @@ namespace UnityEngine
         }
     }
 
+    //Schaltet den Ton an und aus
     public static class AudioListener
     {
         public static bool pause;
     }
 
+    //Log auf die Fehlerausgabe
     public static class Debug
     {
         public static void Log(object message)
@@ -81,6 +85,7 @@ namespace UnityEngine
         }
     }
 
+    //Hält eine Coroutine so viele Sekunden an
     public class WaitForSeconds
     {
         public readonly float seconds;

@@ -47,6 +47,7 @@ namespace UnityEngine
         }
     }
 
+    //Teil eines Objekts
     public class Component
     {
         public GameObject gameObject { get; internal set; }
@@ -74,6 +75,7 @@ namespace UnityEngine
         }
     }
 
+    //Lage eines Objekts und sein Elternobjekt
     public class Transform : Component
     {
         public Vector3 position;
@@ -81,6 +83,7 @@ namespace UnityEngine
         public Transform parent;
     }
 
+    //Eine Komponente, die sich ein- und ausschalten lässt
     public class Behaviour : Component
     {
         public bool enabled = true;

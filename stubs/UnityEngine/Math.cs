@@ -3,6 +3,7 @@ using System;
 
 namespace UnityEngine
 {
+    //Ein Punkt im Raum
     public struct Vector3
     {
         public float x;
@@ -22,10 +23,12 @@ namespace UnityEngine
         }
     }
 
+    //Eine Rotation, von den Skripten nur gespeichert
     public struct Quaternion
     {
     }
 
+    //Mathematische Hilfsfunktionen
     public static class Mathf
     {
         public static float Floor(float f)
@@ -34,6 +37,7 @@ namespace UnityEngine
         }
     }
 
+    //Zufallszahlen
     public static class Random
     {
         private static readonly System.Random random = new System.Random();
