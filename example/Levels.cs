@@ -35,6 +35,7 @@ public static class Levels
         }
     }
 
+    //Die Spielszene: GameController, Sprites, das Straßennetz nach der Karte und die drei Figuren
     private static void BuildGame()
     {
         GameController game = MakeGame();
@@ -67,6 +68,7 @@ public static class Levels
             }
             else if (parts[0] == "corner")
             {
+                //Das Eckstück verbindet r7 im Westen mit elif im Süden
                 CornerHandler corner = cell.AddComponent<CornerHandler>();
                 corner.target1 = Cell(cells, x - 1, y);
                 corner.target2 = Cell(cells, x, y - 1);
