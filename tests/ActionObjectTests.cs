@@ -23,13 +23,13 @@ public class ActionObjectTests : LevelTest
     }
 
     [Theory]
-    [InlineData(Action.code, Action.code, 10)]
-    [InlineData(Action.coffee, Action.coffee, 0)]
-    public void MatchingActorWaitsThenGoesOnWithTheOtherKindOfAction(Action desksAction, Action coderAction, int score)
+    [InlineData(Action.code, 10)]
+    [InlineData(Action.coffee, 0)]
+    public void MatchingActorWaitsThenGoesOnWithTheOtherKindOfAction(Action action, int score)
     {
-        desk.actionType = desksAction;
+        desk.actionType = action;
         NavigationController coder = Levels.MakeActor(Actor.coder, road.transform, desk.transform, game, sprites);
-        coder.action = coderAction;
+        coder.action = action;
 
         Run(1.5f);
         Assert.Equal(1f, coder.transform.position.x);

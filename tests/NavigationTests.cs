@@ -13,7 +13,6 @@ public class NavigationTests : LevelTest
 
         Run(1f);
         Assert.Equal(1f, sound.transform.position.x, 3);
-        Run(0.1f);
         Assert.Equal("sound", icon.sprite.name);
 
         sound.action = Action.fun;

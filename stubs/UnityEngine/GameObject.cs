@@ -68,11 +68,6 @@ namespace UnityEngine
             }
             return default(T);
         }
-
-        public override string ToString()
-        {
-            return gameObject.name + " (" + GetType().Name + ")";
-        }
     }
 
     //Lage eines Objekts und sein Elternobjekt
